@@ -101,6 +101,7 @@ namespace POSPrintSvr.DAL
                     myCommand.CommandText = sql;	//准备要执行的SQL语句
                     foreach (SqlParameter pm in sp)
                     {
+                        pm.Value = pm.Value ?? DBNull.Value;	//null值按数据库NULL传递
                         myCommand.Parameters.Add(pm);
                     }
                     iResult = myCommand.ExecuteNonQuery();		//执行SQL语句
