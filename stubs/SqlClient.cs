@@ -132,7 +132,7 @@ namespace System.Data.SqlClient
 
         /// <summary>
         /// Turns the T-SQL that this back end uses and SQLite lacks into SQLite: select top N,
-        /// IDENT_CURRENT('table') and an IDENTITY(1,1) key.
+        /// SCOPE_IDENTITY() and an IDENTITY(1,1) key.
         /// </summary>
         private static string ToSqlite(string sql)
         {
@@ -141,7 +141,7 @@ namespace System.Data.SqlClient
             {
                 sql = "select " + sql.Substring(top.Length) + " limit " + top.Groups[1].Value;
             }
-            sql = Regex.Replace(sql, @"IDENT_CURRENT\('(\w+)'\)", "(select seq from sqlite_sequence where name='$1')", RegexOptions.IgnoreCase);
+            sql = Regex.Replace(sql, @"SCOPE_IDENTITY\(\)", "last_insert_rowid()", RegexOptions.IgnoreCase);
             return Regex.Replace(sql, @"\w+(\(\d+(,\d+)?\))?\s+IDENTITY\(1,1\)\s+PRIMARY KEY", "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase);
         }
     }

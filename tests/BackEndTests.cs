@@ -149,6 +149,17 @@ namespace POSPrintSvr.Tests
             requests.Delete(soupID);
             Assert.False(requests.Exists(soupID));
             Assert.True(requests.Exists(teaID));
+
+            string connStr = db.ConnectString;
+            db.Setup("Data Source=kitchen-server;Initial Catalog=POSPrintSvr");
+            try
+            {
+                Assert.Equal(0, requests.Add(Request("01", "Rice", sent)));
+            }
+            finally
+            {
+                db.Setup(connStr);
+            }
         }
 
         [Fact]

@@ -79,8 +79,8 @@ namespace POSPrintSvr.BLL
 		{
 			DataSet ds = dal.GetList(strWhere);
 			// Only the first table of the DataSet is converted. With no rows the result is an
-			// empty list.
-			return DataTableToList(ds.Tables[0]);
+			// empty list; where the query fails it is null.
+			return ds == null ? null : DataTableToList(ds.Tables[0]);
 		}
 		/// <summary>
 		/// 从DataTable中获得数据列表

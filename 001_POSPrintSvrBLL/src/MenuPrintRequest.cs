@@ -78,9 +78,10 @@ namespace POSPrintSvr.BLL
         /// </summary>
         public List<POSPrintSvr.Model.MenuPrintRequest> GetModelList(string strWhere)
         {
-            // Only the first table of the returned DataSet is converted.
+            // Only the first table of the returned DataSet is converted; where the query fails
+            // the result is null.
             DataSet ds = dal.GetList(strWhere);
-            return DataTableToList(ds.Tables[0]);
+            return ds == null ? null : DataTableToList(ds.Tables[0]);
         }
         /// <summary>
         /// 从DataTable中获得数据列表

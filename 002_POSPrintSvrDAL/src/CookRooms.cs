@@ -23,7 +23,7 @@ namespace POSPrintSvr.DAL
 			strSql.Append("select count(1) from CookRooms");
 			strSql.Append(" where CookRoomNo='"+(CookRoomNo ?? "").Replace("'","''")+"' ");
 			object obj = DbOperate.dbOperate.dbTools.ExecuteScalar(strSql.ToString());
-			if (int.Parse(obj.ToString())>0)
+			if (obj != null && int.Parse(obj.ToString())>0)
 			{
 				return true;
 			}

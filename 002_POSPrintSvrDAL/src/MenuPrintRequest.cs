@@ -23,7 +23,7 @@ namespace POSPrintSvr.DAL
 			strSql.Append("select count(1) from MenuPrintRequest");
 			strSql.Append(" where KeyID="+KeyID.ToString()+" ");
 			object obj = DbOperate.dbOperate.dbTools.ExecuteScalar(strSql.ToString());
-			if (int.Parse(obj.ToString())>0)
+			if (obj != null && int.Parse(obj.ToString())>0)
 			{
 				return true;
 			}
@@ -44,6 +44,7 @@ namespace POSPrintSvr.DAL
 			strSql.Append("AccountNo,TableNo,TableName,MenuID,MenuChName,MenuEnName,BarCode,MenuTypeName,CookRoomNo,Unit,FormatName,MenuOper,MenuPDA,MenuNum,CookTasteRemark,OrderType,SendOrBackReason,QuickOrLaterFlag,PrintFlag,SendTime,PrintTime)");
 			strSql.Append(" values (");
 			strSql.Append("@AccountNo,@TableNo,@TableName,@MenuID,@MenuChName,@MenuEnName,@BarCode,@MenuTypeName,@CookRoomNo,@Unit,@FormatName,@MenuOper,@MenuPDA,@MenuNum,@CookTasteRemark,@OrderType,@SendOrBackReason,@QuickOrLaterFlag,@PrintFlag,@SendTime,@PrintTime)");
+			strSql.Append(";select SCOPE_IDENTITY()");
 			SqlParameter[] parameters = {
 					new SqlParameter("@AccountNo", SqlDbType.VarChar,20),
 					new SqlParameter("@TableNo", SqlDbType.VarChar,10),
@@ -88,11 +89,10 @@ namespace POSPrintSvr.DAL
 			parameters[19].Value = model.SendTime;
 			parameters[20].Value = model.PrintTime;
 
-            DbOperate.dbOperate.dbTools.ExecSql(strSql.ToString(), parameters);
-            Object obj1 = DbOperate.dbOperate.dbTools.ExecuteScalar("select IDENT_CURRENT('MenuPrintRequest')");
+            Object obj1 = DbOperate.dbOperate.dbTools.ExecuteScalar(strSql.ToString(), parameters);
             if (obj1 == null)
             {
-                return 1;
+                return 0;
             }
             else
             {
@@ -203,7 +203,7 @@ namespace POSPrintSvr.DAL
 			strSql.Append(" where KeyID="+KeyID.ToString()+" ");
 			POSPrintSvr.Model.MenuPrintRequest model=new POSPrintSvr.Model.MenuPrintRequest();
             DataSet ds = DbOperate.dbOperate.dbTools.GetDataSet(strSql.ToString());
-			if(ds.Tables[0].Rows.Count>0)
+			if(ds != null && ds.Tables.Count>0 && ds.Tables[0].Rows.Count>0)
 			{
 								if(ds.Tables[0].Rows[0]["KeyID"].ToString()!="")
 				{

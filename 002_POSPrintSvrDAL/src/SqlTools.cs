@@ -264,6 +264,38 @@ namespace POSPrintSvr.DAL
             }
         }
 
+        public object ExecuteScalar(string sql, SqlParameter[] sp)
+        {
+            object retValue = null;
+            try
+            {
+                dbConnection = new SqlConnection(SqlConnectString);
+                dbConnection.Open();
+                using (SqlCommand myCommand = dbConnection.CreateCommand())
+                {
+                    myCommand.CommandText = sql;
+                    foreach (SqlParameter pm in sp)
+                    {
+                        pm.Value = pm.Value ?? DBNull.Value;	//null值按数据库NULL传递
+                        myCommand.Parameters.Add(pm);
+                    }
+                    retValue = myCommand.ExecuteScalar();
+                }
+                return retValue;
+            }
+            catch (Exception e)
+            {
+                error = e.Message.ToString();
+                return retValue;
+            }
+            finally
+            {
+                
+                dbConnection.Close();
+
+            }
+        }
+
         public SqlCommand GetSqlCommand(string sql)
         {
             SqlCommand myCommand = null;
@@ -271,10 +303,8 @@ namespace POSPrintSvr.DAL
             {
                 dbConnection = new SqlConnection(SqlConnectString);
                 dbConnection.Open();
-                using (myCommand = dbConnection.CreateCommand())
-                {
-                    myCommand.CommandText = sql;
-                }
+                myCommand = dbConnection.CreateCommand();	//连接保持打开，由调用者执行命令
+                myCommand.CommandText = sql;
                 return myCommand;
             }
             catch (Exception e)
