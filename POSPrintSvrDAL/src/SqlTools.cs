@@ -78,7 +78,7 @@ namespace POSPrintSvr.DAL
             }
             catch (Exception e)
             {
-                error = e.Message.ToString();
+                error = e.Message;
                 return -1;
             }
             finally
@@ -110,7 +110,7 @@ namespace POSPrintSvr.DAL
             }
             catch (Exception e)
             {
-                error = e.Message.ToString();
+                error = e.Message;
                 return -1;
             }
             finally
@@ -142,7 +142,7 @@ namespace POSPrintSvr.DAL
             }
             catch (Exception e)
             {
-                error = e.Message.ToString();
+                error = e.Message;
                 if (dbTrans != null)
                 {
                     dbTrans.Rollback();		//恢复事务（即取消之前执行的sql语句）
@@ -175,7 +175,7 @@ namespace POSPrintSvr.DAL
             }
             catch (Exception e)
             {
-                error = e.Message.ToString();
+                error = e.Message;
                 dbConnection.Close();
                 return null;
             }
@@ -198,7 +198,7 @@ namespace POSPrintSvr.DAL
             }
             catch (Exception e)
             {
-                error = e.Message.ToString();
+                error = e.Message;
                 return null;
             }
             finally
@@ -226,7 +226,7 @@ namespace POSPrintSvr.DAL
             }
             catch (Exception e)
             {
-                error = e.Message.ToString();
+                error = e.Message;
                 return null;
             }
             finally
@@ -253,7 +253,7 @@ namespace POSPrintSvr.DAL
             }
             catch (Exception e)
             {
-                error = e.Message.ToString();
+                error = e.Message;
                 return retValue;
             }
             finally
@@ -285,7 +285,7 @@ namespace POSPrintSvr.DAL
             }
             catch (Exception e)
             {
-                error = e.Message.ToString();
+                error = e.Message;
                 return retValue;
             }
             finally
@@ -309,7 +309,7 @@ namespace POSPrintSvr.DAL
             }
             catch (Exception e)
             {
-                error = e.Message.ToString();
+                error = e.Message;
                 return null;
             }
         }
